@@ -44,6 +44,8 @@ namespace Sifon.Shared.UserControls.ThreadSafeFilePicker
                 // FilePath changes only on OK; on cancel it keeps its prior value.
                 if (dlgRes == DialogResult.OK)
 					FilePath = openFileDlg.FileName;
+                openFileDlg.Dispose();
+                pForm.Dispose();
             });
             try
             {

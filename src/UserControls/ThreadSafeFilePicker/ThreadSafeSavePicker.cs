@@ -41,6 +41,8 @@ namespace Sifon.Shared.UserControls.ThreadSafeFilePicker
                 // FilePath is overwritten only when the user confirms the save.
                 if (dlgRes == DialogResult.OK)
 					FilePath = saveFileDlg.FileName;
+                saveFileDlg.Dispose();
+                pForm.Dispose();
             });
             try
             {
