@@ -31,7 +31,6 @@ namespace Sifon.Shared.UserControls.ThreadSafeFilePicker
                 if (!string.IsNullOrEmpty(InitialDirectory))
                     openFileDlg.InitialDirectory = InitialDirectory;
                 var pForm = new Form();
-                var tStartupLocation = StartupLocation;
 
                 // The dialog is owned by a zero-sized form placed at StartupLocation, which sets
                 // where the dialog appears.

@@ -29,7 +29,6 @@ namespace Sifon.Shared.UserControls.ThreadSafeFilePicker
                 if (!string.IsNullOrEmpty(InitialDirectory))
                     saveFileDlg.InitialDirectory = InitialDirectory;
                 var pForm = new Form();
-                var tStartupLocation = StartupLocation;
 
                 // Manual start position makes the owner form use StartupLocation directly.
                 pForm.StartPosition = FormStartPosition.Manual;
